@@ -19,7 +19,7 @@ public class NORRIDEX_Class
 	/// 配列でリリースオブジェクトをすべて解き放ちます。
 	/// </summary>
 	/// <param name="releaserArray"></param>
-	public static void SafeRelinquish( NORRIDEX_ReleaseInterface[] releaserArray )
+	public static void SafeRelinquish( GTCS_ReleaseInterface[] releaserArray )
 	{
 		for ( int i = 0; i < releaserArray.Length; i++ )
 		{
@@ -35,7 +35,7 @@ public class NORRIDEX_Class
 	/// releasoerオブジェクトを放棄させておきます。
 	/// </summary>
 	/// <param name="releaser"></param>
-	public static void SafeRelinquish( ref NORRIDEX_ReleaseInterface releaser )
+	public static void SafeRelinquish( ref GTCS_ReleaseInterface releaser )
 	{
 		// A null releaser is a no-op. The ref lets callers pass an array slot directly, but this
 		// overload never clears that slot; the array overload does it afterwards.

@@ -22,7 +22,7 @@ public class NORRIDEX_File
         this.fileReadIndex = 0;
     }
         
-    public void OpenFileDialogSetting(string filterString,bool bManySelect)
+    public void OpenFileDialogSetting(string filterString,bool bManySelect = false)
     {
         this.openFileDialog.Filter = filterString;
         this.openFileDialog.Multiselect = bManySelect;

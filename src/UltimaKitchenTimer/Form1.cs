@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NORRIDEX_Class;
 
-using NORRIDEX_NAudioLibrary;
 
 namespace UltimaKitchenTimer
 {
@@ -230,6 +228,9 @@ namespace UltimaKitchenTimer
                 this.clockNeedleAnimation.vibrateLevel = 3;
                 this.clockNeedleAnimation.bAnimation = true;
             }
+
+            // One frame of the shake runs on every animation tick.
+            AnimationVibrationClockNeedle();
         }
 
 
@@ -623,8 +624,8 @@ namespace UltimaKitchenTimer
             // If loading or the format fails, the sound is released. TimerAlert then returns at
             // once and the alarm stays silent.
             NORRIDEX_NAudioLibrary.Music.enERROR error = alermSound.LoadAnything(soundFileName);
-            if ((NORRIDEX_NAudioLibrary.Music.enERROR.ERROR_FAILED_LOAD == error)
-                || (NORRIDEX_NAudioLibrary.Music.enERROR.ERROR_FAILED_FORMAT == error)) {
+            // NOT_LOAD stands for both: CommonLoad gives it for a failed load and an unknown format.
+            if (NORRIDEX_NAudioLibrary.Music.enERROR.NOT_LOAD == error) {
                 // Failure...
                 this.MaybeSafeErrorCaution("音源ファイル読み込み失敗しました(音が鳴らない可能性があります)");
                 RelinquishAlermSound();    
@@ -751,6 +752,7 @@ namespace UltimaKitchenTimer
 
             // This snapshot fixes the form size that Form1_Resize keeps forcing back.
             this.initMainFormControl = this.MemberwiseClone() as Control;
+            this.Resize += new System.EventHandler(this.Form1_Resize);
 
             // The theme list must be filled before the settings are loaded. Otherwise a saved
             // index pointing at an added theme would find addedClockThemeList empty and load no

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GTCS_NAudioLibrary;
+using static NORRIDEX_NAudioLibrary;
 
 namespace UltimaKitchenTimer.SourceCode
 {
@@ -47,10 +47,10 @@ namespace UltimaKitchenTimer.SourceCode
 		public void Initialize()
 		{
 
-			string[] wavFileList = GTCS_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".wav");
-			string[] mp3FileList = GTCS_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".mp3");
-			string[] ogFileList  = GTCS_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".ogg");
-			string[] allFileList = GTCS_GTL.ConnectArray<string>(new string[][] { wavFileList, mp3FileList, ogFileList  });
+			string[] wavFileList = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".wav");
+			string[] mp3FileList = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".mp3");
+			string[] ogFileList  = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".ogg");
+			string[] allFileList = NORRIDEX_GTL.ConnectArray<string>(new string[][] { wavFileList, mp3FileList, ogFileList  });
 			// Clearing first lets Initialize be called again without duplicating entries.
 			alertInfoListDictionary.Clear();
 
@@ -59,8 +59,8 @@ namespace UltimaKitchenTimer.SourceCode
 				string keyFilePath = allFileList[i];
 				// Files are grouped by the folder part of the path; the first file seen for a
 				// folder creates its list.
-				string path = GTCS_GTL.GetPath(keyFilePath, 1);
-				string name = GTCS_GTL.GetFileNameFromFilePath(keyFilePath);
+				string path = NORRIDEX_GTL.GetPath(keyFilePath, 1);
+				string name = NORRIDEX_GTL.GetFileNameFromFilePath(keyFilePath);
 				AlertListInfo info = new AlertListInfo(keyFilePath, path, name);
 				if(alertInfoListDictionary.ContainsKey(path))
 				{
@@ -73,11 +73,11 @@ namespace UltimaKitchenTimer.SourceCode
 				alertInfoListDictionary.Add(path, tempList);
 			}
 
-			string[] folderNameList = GTCS_GTL.GetAllFolderNameFromOnlyDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY);
+			string[] folderNameList = NORRIDEX_GTL.GetAllFolderNameFromOnlyDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY);
 			// The combo box lists folders, but only folders that hold sound files have a
 			// dictionary entry.
-			GTCS_GTL.DeleteFirstPath(ref folderNameList);
-			GTCS_GTL.InitializeComboBox(AlertListComboBox, folderNameList, 1);
+			NORRIDEX_GTL.DeleteFirstPath(ref folderNameList);
+			NORRIDEX_GTL.InitializeComboBox(AlertListComboBox, folderNameList, 1);
 
 			// With no sound files the list box stays empty.
 			if (alertInfoListDictionary.Keys.Count == 0)
@@ -85,10 +85,9 @@ namespace UltimaKitchenTimer.SourceCode
 				return;
 			}
 
-			// The list box shows the first folder found, which need not match the folder shown in
-			// the combo box.
-			string firstFolderName = alertInfoListDictionary.Keys.ElementAt(0);
-			InitializeListBox(alertInfoListDictionary[firstFolderName]);
+			// The list box shows the folder shown in the combo box, so a click plays and picks from
+			// that folder.
+			AlertListComboBox_SelectedIndexChanged(AlertListComboBox, EventArgs.Empty);
 		}
 
 		public bool GetClose()
@@ -101,9 +100,9 @@ namespace UltimaKitchenTimer.SourceCode
 			int listIndex = AlertListListBox.SelectedIndex;
 			// Null when the combo text names a folder with no files; an index of -1 means nothing
 			// is selected, and both cases return null.
-			List<AlertListInfo> selectfileList = GTCS_GTL.GetSafeDictionary(alertInfoListDictionary, AlertListComboBox.Text);
-			if (GTCS_GTL.ConfirmNull(selectfileList)) { return null; }
-			if (GTCS_GTL.ConfirmOutOfRangeList(selectfileList, listIndex)) { return null; }
+			List<AlertListInfo> selectfileList = NORRIDEX_GTL.GetSafeDictionary(alertInfoListDictionary, AlertListComboBox.Text);
+			if (NORRIDEX_GTL.ConfirmNull(selectfileList)) { return null; }
+			if (NORRIDEX_GTL.ConfirmOutOfRangeList(selectfileList, listIndex)) { return null; }
 			return selectfileList[listIndex];
 		}
 
@@ -112,7 +111,7 @@ namespace UltimaKitchenTimer.SourceCode
 			AlertListListBox.Items.Clear();
 			foreach (AlertListInfo info in alertFileList)
 			{
-				GTCS_GTL.AddItemListBox(AlertListListBox, info.dataName);
+				NORRIDEX_GTL.AddItemListBox(AlertListListBox, info.dataName);
 			}
 		}
 
@@ -150,7 +149,7 @@ namespace UltimaKitchenTimer.SourceCode
         {
             List<AlertListInfo> alertFileList = GetCurrentSelectAlertInfoList();
 			if (alertFileList == null) { return null; }
-			if (GTCS_GTL.ConfirmOutOfRangeList(alertFileList, selectIndex)) { return null; }
+			if (NORRIDEX_GTL.ConfirmOutOfRangeList(alertFileList, selectIndex)) { return null; }
             return alertFileList[selectIndex];
         }
 
