@@ -29,77 +29,81 @@ namespace NAudio.Wave
 
 		public void Play()
 		{
-			if ( this.bDisposed || this.playbackState == PlaybackState.Playing )
+			lock ( this )
 			{
-				return;
+				if ( this.bDisposed || this.playbackState == PlaybackState.Playing )
+				{
+					return;
+				}
+				// The new thread first waits for the one that played before, so only one reads.
+				Thread pastThread = this.playThread;
+				this.playbackState = PlaybackState.Playing;
+				this.playThread = new Thread( this.PlayThread ) { IsBackground = true };
+				this.playThread.Start( pastThread );
 			}
-			this.JoinPlayThread();
-			this.playbackState = PlaybackState.Playing;
-			this.playThread = new Thread( this.PlayThread ) { IsBackground = true };
-			this.playThread.Start();
 		}
 
 		public void Stop()
 		{
-			if ( this.ChangeState( PlaybackState.Stopped ) == PlaybackState.Stopped )
+			if ( this.ChangeState( PlaybackState.Stopped, PlaybackState.Playing, PlaybackState.Paused ) )
 			{
-				return;
+				this.RaisePlaybackStopped();
 			}
-			this.JoinPlayThread();
-			this.RaisePlaybackStopped();
 		}
 
 		public void Pause()
 		{
-			if ( this.playbackState == PlaybackState.Playing )
-			{
-				this.ChangeState( PlaybackState.Paused );
-				this.JoinPlayThread();
-			}
+			this.ChangeState( PlaybackState.Paused, PlaybackState.Playing );
 		}
 
 		public void Dispose()
 		{
 			this.bDisposed = true;
-			this.ChangeState( PlaybackState.Stopped );
-			this.JoinPlayThread();
+			this.ChangeState( PlaybackState.Stopped, PlaybackState.Playing, PlaybackState.Paused );
 		}
 
-		// Sets the state and gives the one it had.
-		PlaybackState ChangeState( PlaybackState state )
+		// From one of fromStates to state; then waits until the playing thread has left off.
+		bool ChangeState( PlaybackState state, params PlaybackState[] fromStates )
 		{
+			Thread thread;
 			lock ( this )
 			{
-				PlaybackState pastState = this.playbackState;
+				if ( Array.IndexOf( fromStates, this.playbackState ) < 0 )
+				{
+					return false;
+				}
 				this.playbackState = state;
-				return pastState;
+				thread = this.playThread;
 			}
+			JoinThread( thread );
+			return true;
 		}
 
-		void JoinPlayThread()
+		static void JoinThread( object thread )
 		{
-			if ( this.playThread != null && this.playThread != Thread.CurrentThread )
+			if ( thread != null && thread != Thread.CurrentThread )
 			{
-				this.playThread.Join();
+				( ( Thread )thread ).Join();
 			}
 		}
 
-		void PlayThread()
+		void PlayThread( object pastThread )
 		{
+			JoinThread( pastThread );
 			WaveFormat format = this.waveProvider.WaveFormat;
 			// A tenth of a second a read, in whole blocks.
 			byte[] buffer = new byte[Math.Max( 1, format.AverageBytesPerSecond / 10 / format.BlockAlign ) * format.BlockAlign];
 			Stopwatch clock = Stopwatch.StartNew();
 			long playedBytes = 0;
 
-			while ( this.playbackState == PlaybackState.Playing )
+			while ( this.playThread == Thread.CurrentThread && this.playbackState == PlaybackState.Playing )
 			{
 				int readBytes = this.waveProvider.Read( buffer, 0, buffer.Length );
 				if ( readBytes == 0 )
 				{
 					lock ( this )
 					{
-						if ( this.playbackState != PlaybackState.Playing )
+						if ( this.playThread != Thread.CurrentThread || this.playbackState != PlaybackState.Playing )
 						{
 							return;
 						}
