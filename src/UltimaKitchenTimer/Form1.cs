@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-
 namespace UltimaKitchenTimer
 {
     public class Form1 : Form
