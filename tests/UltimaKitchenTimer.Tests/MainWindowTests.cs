@@ -52,8 +52,10 @@ public class MainWindowTests : TestBase
         Assert.InRange((DateTime.Now - shown).TotalSeconds, 0, 2);
         Assert.Equal("日月火水木金土"[(int)shown.DayOfWeek], label[11]);
 
-        // The default theme sheet is a blank placeholder; the blind over the face is drawn at the
-        // default brightness 0.2.
+        // The built-in sheets are blank placeholders that load from the resources; the blind over
+        // the face is drawn at the default brightness 0.2.
+        for (int theme = 0; theme < 5; theme++)
+            Assert.Equal(new Size(128, 128), ((Bitmap)Call(form, "GetDefaultContentsClockThemePicture", theme)).Size);
         Color face = Pixel(Get<PictureBox>(form, "ClockPictureBox"), 100, 100);
         Assert.InRange(face.A, 49, 53);
     }
