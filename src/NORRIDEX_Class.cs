@@ -2059,6 +2059,7 @@ public class NORRIDEX_Class
 				}
 
 				// 今回の取得情報を保持しておく
+				this.pastAccessURL = this.accessURL;
 				this.accessURL = uri.AbsoluteUri;
 
 				// URL履歴（今入力してきたアクセス場所を保存しておく）

@@ -435,10 +435,9 @@ public class NORRIDEX_File
         {
             this.Read(ref buffer, ref currentReadIndex, 1);
 
-            // A single-character searchString never sets bFind, since the inner loop does not run,
-            // so the search runs to end of file and returns false.
             if (NORRIDEX_GTL.ConfirmSameString(buffer[currentReadIndex - 1].ToString(), strFirstChar))
             {
+                bFind = true;
                 for (int i = 1; i < searchString.Length; i++)
                 {
                     this.Read(ref buffer, ref currentReadIndex, 1);
@@ -795,9 +794,8 @@ public class NORRIDEX_File
 
 
     /// <summary>
-    /// Reads tokens from an in-memory string with a cursor. ConfirmEndOfBuffer treats the last
-    /// character as the end, so it is never returned by the token readers; empty text gives
-    /// fileLength 0 and an end state from the start.
+    /// Reads tokens from an in-memory string with a cursor. The end is reached past the last
+    /// character; empty text gives fileLength 0 and an end state from the start.
     /// </summary>
     public class NORRIDEX_FileBufferReader 
     {
@@ -831,7 +829,7 @@ public class NORRIDEX_File
 
         /// <summary>
         /// Advances first, then returns the character at the new position. Without moving, it peeks
-        /// at the next character. At the end the cursor is parked on the last index and '\0' is
+        /// at the next character. At the end the cursor is parked past the last index and '\0' is
         /// returned.
         /// </summary>
         public char Read(bool bDontMoveReadIndex = false)
@@ -841,7 +839,7 @@ public class NORRIDEX_File
 
             if (ConfirmEndOfBuffer())
             {
-                this.currentReadIndex = (int)this.fileLength -1;
+                this.currentReadIndex = (int)this.fileLength;
                 return '\0';
             }
 
@@ -858,12 +856,15 @@ public class NORRIDEX_File
 
             while (true)
             {
+                if (this.ConfirmEndOfBuffer())
+                    break;
+
                 // The current character is taken before advancing, so the '\n' that ends the line
                 // is consumed but not returned.
                 char readCharacter = this.GetCurrentReadCharacter();
                 this.Read();
 
-                if (readCharacter == '\n' || this.ConfirmEndOfBuffer())
+                if (readCharacter == '\n')
                     break;
 
                 if (NORRIDEX_GTL.ConfirmEscapeSequence(readCharacter.ToString()))
@@ -1030,7 +1031,7 @@ public class NORRIDEX_File
                         {
                             if (bReadSkipEndLine)
                             {
-                                if (NORRIDEX_GTL.ConfirmEndOfLine(this.Read(true).ToString()))
+                                if (NORRIDEX_GTL.ConfirmEndOfLine(this.GetCurrentReadCharacterString()))
                                     this.ReadLine();
                             }
 
@@ -1094,9 +1095,8 @@ public class NORRIDEX_File
 
         public bool ConfirmEndOfBuffer()
         {
-            // The end is reached one before the last character, so that Read, which advances
-            // before reading, can park at fileLength - 1.
-            if (this.currentReadIndex >= this.fileLength -1)
+            // The end is reached past the last character, where Read parks.
+            if (this.currentReadIndex >= this.fileLength)
                 return true;
             return false;
         }
@@ -1164,7 +1164,7 @@ public class NORRIDEX_File
             data = ReadAllData();
         }
 
-        private byte[] ReadFromCurrentPositionBy(byte byReadByte)
+        private byte[] ReadFromCurrentPositionBy(byte byReadByte, bool bReverse)
         {
             int index = this.position;
             List<byte> bufferList = new List<byte>();
@@ -1192,10 +1192,12 @@ public class NORRIDEX_File
             }
 
             this.position = index;
+            if (bReverse)
+                bufferList.Reverse();
             return bufferList.ToArray();
         }
 
-        private byte[] ReadFromCurrentPosition(int length)
+        private byte[] ReadFromCurrentPosition(int length, bool bReverse)
         {
             int tmp_position = this.position;
 
@@ -1205,6 +1207,8 @@ public class NORRIDEX_File
             int secondByteiIndex = tmp_position + (length - 1);
 
             byte[] bufferBytes = NORRIDEX_GTL.CutBytes(data, firstByteIndex, secondByteiIndex);
+            if (bReverse)
+                Array.Reverse(bufferBytes);
 
             this.position += length;
 
@@ -1225,36 +1229,36 @@ public class NORRIDEX_File
         }
 
         /// <summary>
-        /// bReverse is accepted but ignored by all of these readers.
+        /// With bReverse the bytes read are reversed, as ByteReader.Read does.
         /// </summary>
         public byte[] ReadData(int length, bool bReverse = false)
         {
-            return this.ReadFromCurrentPosition(length);
+            return this.ReadFromCurrentPosition(length, bReverse);
         }
 
         public int ReadDataAsInteger(int length, bool bReverse = false)
         {
-            return NORRIDEX_GTL.ConvertByteArray2Integer(this.ReadFromCurrentPosition(length));
+            return NORRIDEX_GTL.ConvertByteArray2Integer(this.ReadFromCurrentPosition(length, bReverse));
         }
 
         public string ReadDataAsString(byte byReadBit, bool bReverse = false)
         {
-            return NORRIDEX_GTL.ConvertByteArray2String(this.ReadFromCurrentPositionBy(byReadBit));
+            return NORRIDEX_GTL.ConvertByteArray2String(this.ReadFromCurrentPositionBy(byReadBit, bReverse));
         }
 
         public string ReadDataAsString(int length, bool bReverse = false)
         {
-            return NORRIDEX_GTL.ConvertByteArray2String(this.ReadFromCurrentPosition(length));
+            return NORRIDEX_GTL.ConvertByteArray2String(this.ReadFromCurrentPosition(length, bReverse));
         }
 
         public long ReadDataAsLongInteger(int length, bool bReverse = false)
         {
-            return NORRIDEX_GTL.ConvertByteArray2Long(this.ReadFromCurrentPosition(length));
+            return NORRIDEX_GTL.ConvertByteArray2Long(this.ReadFromCurrentPosition(length, bReverse));
         }
 
         public uint ReadDataAsUnsignedInteger(int length, bool bReverse = false)
         {
-            return NORRIDEX_GTL.ConvertByteArray2UnsignedInteger(this.ReadFromCurrentPosition(length));
+            return NORRIDEX_GTL.ConvertByteArray2UnsignedInteger(this.ReadFromCurrentPosition(length, bReverse));
         }
 
         public new void Destroyer()

@@ -110,7 +110,7 @@ class NORRIDEX_NAudioLibrary
 				return true;
 			}
 
-			// Position can run past Length at the end of data, hence >= rather than ==.
+			// Position stops at Length at the end of data; >= also covers a position set past it.
 			if (this.waveStream.Position >= this.waveStream.Length)
 			{
 				return true;
@@ -173,7 +173,8 @@ class NORRIDEX_NAudioLibrary
 			}
 			try
 			{
-				this.waveChannel = new WaveChannel32(this.waveStream);
+				// Not padded with silence, so the player stops at the end of the sound.
+				this.waveChannel = new WaveChannel32(this.waveStream) { PadWithZeroes = false };
 			}
 			catch (Exception)
 			{
@@ -302,8 +303,8 @@ class NORRIDEX_NAudioLibrary
 			{
 				return DEFAULT_VOLUME;
 			}
-			// The result is truncated by the int cast; a volume of 0.333 gives 33.
-			return (int)(this.waveChannel.Volume * (float)DEFAULT_VOLUME);
+			// Rounded, so every value from 0 to 100 comes back as set.
+			return (int)Math.Round(this.waveChannel.Volume * (float)DEFAULT_VOLUME);
 		}
 
 		//ここから再生位置のセット・取得・取得後の計算等
@@ -422,8 +423,8 @@ class NORRIDEX_NAudioLibrary
 		void LoopPlayCallback(Object sender, StoppedEventArgs e)
 		{
 			// PlaybackStopped also fires after an explicit Stop, so while looping is on, a stopped
-			// sound starts again.
-			this.PlayAsBGM();
+			// sound starts again from its beginning.
+			this.PlayAsSE();
 		}
 
 		public bool ConfirmNowPlaying()

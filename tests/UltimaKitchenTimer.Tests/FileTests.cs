@@ -41,6 +41,13 @@ public class FileTests : TestBase
         Assert.Equal("時計 alpha 42 -3.5\n{ key }\nmarker: 7 rest of line\nend\n", reader.ReadAll().Replace(Environment.NewLine, "\n"));
         reader.DestroyReader();
         Assert.False(reader.Load("missing.txt"));
+
+        File.WriteAllText("semi.txt", "abc;def\n");
+        reader = new NORRIDEX_File();
+        Assert.True(reader.Load("semi.txt"));
+        Assert.True(reader.SearchReadString(";"));
+        Assert.Equal("def", reader.ReadLine());
+        reader.DestroyReader();
     }
 
     [Fact]
@@ -60,6 +67,22 @@ public class FileTests : TestBase
         Assert.Equal("en", reader.ReadStringBy("d"));
         Assert.False(reader.ReadSearchString("alpha"));
         Assert.True(reader.ConfirmEndOfBuffer());
+
+        reader = new NORRIDEX_File.NORRIDEX_FileBufferReader("hello\nworld\n");
+        Assert.Equal("hello", reader.ReadLine());
+        Assert.Equal("world", reader.ReadLine());
+        reader = new NORRIDEX_File.NORRIDEX_FileBufferReader("1 2 3");
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { reader.ReadInteger(), reader.ReadInteger(), reader.ReadInteger() });
+        Assert.Equal(string.Empty, reader.ReadString());
+        Assert.Equal("end", new NORRIDEX_File.NORRIDEX_FileBufferReader("end").ReadString());
+        Assert.True(new NORRIDEX_File.NORRIDEX_FileBufferReader("hello world").ReadSearchString("world"));
+        Assert.True(new NORRIDEX_File.NORRIDEX_FileBufferReader(string.Empty).ConfirmEndOfBuffer());
+        foreach (string text in new[] { "key\nnext\n", "key\r\nnext\r\n" })
+        {
+            reader = new NORRIDEX_File.NORRIDEX_FileBufferReader(text);
+            Assert.True(reader.ReadSearchString("key", true));
+            Assert.Equal("next", reader.ReadLine());
+        }
     }
 
     [Fact]
@@ -71,6 +94,7 @@ public class FileTests : TestBase
         writer.WriteData(BitConverter.GetBytes(5000000000L));
         writer.WriteData(new byte[] { 0xFE, 0xFF, 0xFF, 0xFF, 7, 8, 9 });
         writer.WriteData(Encoding.ASCII.GetBytes("wave"));
+        writer.WriteData(new byte[] { 0, 0, 1, 2 });
         writer.Destroyer();
 
         NORRIDEX_File.NORRIDEX_FileDataReader reader = new NORRIDEX_File.NORRIDEX_FileDataReader("data.bin");
@@ -80,6 +104,7 @@ public class FileTests : TestBase
         Assert.Equal(4294967294u, reader.ReadDataAsUnsignedInteger(4));
         Assert.Equal(new byte[] { 7, 8, 9 }, reader.ReadData(3));
         Assert.Equal("wave", reader.ReadDataAsString(4));
+        Assert.Equal(258, reader.ReadDataAsInteger(4, true));
         Assert.Null(reader.ReadDataAsString((byte)0));
         reader.ResetCurrentPosition();
         Assert.Equal(0x40 + 0xE2 * 256, reader.ReadDataAsInteger(2));

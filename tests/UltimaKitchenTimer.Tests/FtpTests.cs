@@ -66,9 +66,11 @@ public class FtpTests : TestBase
 
         Assert.True(ftp.Browse(url + "sub/", true));
         Assert.Equal(url + "sub/", ftp.GetCurrentAccessURL());
+        Assert.Equal(url, ftp.GetPastAccessURL());
         Assert.Empty(ftp.GetCurrentBrowseInfoesForList());
         Assert.True(ftp.Redirect());
         Assert.Equal(url, ftp.GetCurrentAccessURL());
+        Assert.Equal(url + "sub/", ftp.GetPastAccessURL());
         Assert.False(ftp.Redirect());
         Assert.True(ftp.Go());
         Assert.Equal(url + "sub/", ftp.GetCurrentAccessURL());

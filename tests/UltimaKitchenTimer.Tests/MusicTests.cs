@@ -29,16 +29,22 @@ namespace UltimaKitchenTimer.Tests
             Assert.True(music.ConfirmNowPlaying());
             Assert.True(SpinWait.SpinUntil(music.ConfirmEndMusic, 3000));
             Assert.Equal(music.GetFinalPosition(), music.GetPosition());
+            Assert.True(SpinWait.SpinUntil(music.ConfirmNowStopping, 1000));
+            Assert.Equal(music.GetFinalPositionAsTime(), music.GetPositionAsTime());
 
             music.Stop();
             Assert.True(music.ConfirmNowStopping());
             Assert.Equal(0L, music.GetPosition());
 
+            // Over three lengths of the tone later, the loop has started it over.
             music.SetLoop(true);
             music.PlayAsBGM();
-            music.Stop();
-            Assert.True(SpinWait.SpinUntil(music.ConfirmNowPlaying, 3000));
+            Thread.Sleep(1000);
+            Assert.True(SpinWait.SpinUntil(() => music.ConfirmNowPlaying() && !music.ConfirmEndMusic(), 500));
             music.SetLoop(false);
+            Thread.Sleep(1000);
+            // NVorbis gives a rewound .ogg a few samples fewer, so its end is checked as not past the end.
+            Assert.True(music.ConfirmNowStopping() && music.GetPositionAsTime() <= music.GetFinalPositionAsTime());
             music.Invalidate();
             Assert.True(music.ConfirmNowStopping());
         }
@@ -49,8 +55,11 @@ namespace UltimaKitchenTimer.Tests
             Music music = new Music();
             Assert.Equal(Music.enERROR.NOT_ERROR, music.LoadWaveFromResource(new SoundForm(), "Data", "tone.wav"));
 
-            music.SetVolume(50);
-            Assert.Equal(50, music.GetVolume());
+            for (int volume = 0; volume <= 100; volume++)
+            {
+                music.SetVolume(volume);
+                Assert.Equal(volume, music.GetVolume());
+            }
             music.SetPosition(0.5);
             Assert.InRange(music.GetPosition(), music.GetFinalPosition() / 2 - 8, music.GetFinalPosition() / 2 + 8);
             music.SetPosition(0.1f);
