@@ -77,17 +77,9 @@ namespace UltimaKitchenTimer.SourceCode
 			// The combo box lists folders, but only folders that hold sound files have a
 			// dictionary entry.
 			NORRIDEX_GTL.DeleteFirstPath(ref folderNameList);
+			// Selecting the first folder raises AlertListComboBox_SelectedIndexChanged, which fills
+			// the list box from the folder shown in the combo box; with no sound files it stays empty.
 			NORRIDEX_GTL.InitializeComboBox(AlertListComboBox, folderNameList, 1);
-
-			// With no sound files the list box stays empty.
-			if (alertInfoListDictionary.Keys.Count == 0)
-			{
-				return;
-			}
-
-			// The list box shows the folder shown in the combo box, so a click plays and picks from
-			// that folder.
-			AlertListComboBox_SelectedIndexChanged(AlertListComboBox, EventArgs.Empty);
 		}
 
 		public bool GetClose()
