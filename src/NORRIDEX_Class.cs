@@ -528,12 +528,11 @@ public class NORRIDEX_Class
 				return RESULT_SAME;
 			}
 
-			// Because this branch returns whenever not both extensions are empty, and the branch
-			// above returns when both are, every path ends here with RESULT_SAME. The code below
-			// is never reached.
-			if ( bFormatResultEmpty == false )
+			// When both names have an extension, the extensions decide the order. Otherwise the
+			// name without one goes after the other.
+			if ( ( bFormatEmptyA | bFormatEmptyB ) == false )
 			{
-				return RESULT_SAME;
+				return string.Compare( formatA, formatB, StringComparison.OrdinalIgnoreCase );
 			}
 
 
@@ -749,12 +748,13 @@ public class NORRIDEX_Class
 		/// </summary>
 		public void Invalidate()
 		{
-			// The disposed bitmaps stay in the dictionary. A RegistRender call on any key before
-			// re-registering it draws a disposed bitmap.
+			// The disposed bitmaps leave the dictionary, so a key not registered again draws
+			// nothing.
 			foreach ( KeyValuePair<string, System.Drawing.Bitmap> pair in this.renderImageDictionary )
 			{
 				NORRIDEX_GTL.CommonDisposeObject( pair.Value );
 			}
+			this.renderImageDictionary.Clear();
 		}   // end of Invalidate()
 
 
@@ -1026,9 +1026,11 @@ public class NORRIDEX_Class
 
 			//パスで範囲を設定する
 			this.graphics.ResetTransform();
-			// A clone of the region is assigned. Neither the path nor the original region is
-			// disposed here.
-			this.graphics.Clip = region.Clone();
+			// Graphics keeps its own copy of the region, so the path and the region are disposed
+			// here.
+			this.graphics.Clip = region;
+			region.Dispose();
+			path.Dispose();
 
 		}	// end of ClippingCircle()
 
@@ -1322,7 +1324,7 @@ public class NORRIDEX_Class
 		public void Invalidate()
 		{
 			// After this, RenderClock throws until Initialize runs again, because the dot table is
-			// null and the registered bitmaps are disposed.
+			// null. The registered bitmaps are disposed and must be registered again.
 			this.renderer.Invalidate();
 			this.clockTimePointInfoArray = null;
 		}	// end of Invalidate()
@@ -1416,10 +1418,9 @@ public class NORRIDEX_Class
 		/// </summary>
 		private void RenderBackPicture()
 		{
-			// The background is stretched to the picture box's DisplayRectangle but drawn onto the
-			// 200x200 canvas. With a larger box, the image extends past the canvas and gets
-			// cropped.
-			this.renderer.RegistRender( ClockBitmapRenderer.KEY_BACK_PICTURE, this.targetPictureBox.DisplayRectangle );
+			// The background is stretched over the whole 200x200 canvas, which the picture box
+			// then stretches to its own size.
+			this.renderer.RegistRender( ClockBitmapRenderer.KEY_BACK_PICTURE, new System.Drawing.Rectangle( System.Drawing.Point.Empty, ClockBitmapRenderer.CLOCK_SIZE ) );
 
 			System.Drawing.Point centerPoint = this.renderer.GetTargetCenterPosition();
 			// The blind image is drawn over the background at the centre, using brightness as its
@@ -2170,10 +2171,15 @@ public class NORRIDEX_Class
 			if ( this.Connect( ftpDownloadURL, userName, password, FTP.MODE_DOWNLOAD, false, null ) )
 			{
 				// The file is written from the open response stream before the connection is
-				// closed.
-				NORRIDEX_File.WriteData( this.responseStream, downloadPath );
-
-				this.Disconnect();
+				// closed, which it is even when the write throws.
+				try
+				{
+					NORRIDEX_File.WriteData( this.responseStream, downloadPath );
+				}
+				finally
+				{
+					this.Disconnect();
+				}
 				return true;
 			}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 
 public class NORRIDEX_File
@@ -82,7 +83,10 @@ public class NORRIDEX_File
         NORRIDEX_GTL.CommonDisposeObject(this.saveFileDialog);
     }
 
-    private void Read(ref char[] buffer,ref int currentReadIndex,int nRead)
+    /// <summary>
+    /// Returns the number of characters read, 0 at end of stream.
+    /// </summary>
+    private int Read(ref char[] buffer,ref int currentReadIndex,int nRead)
     {
         // The buffer is reused circularly; once it is full the write position wraps to 0, so a
         // 256-char buffer holds only the most recent characters and callers must index
@@ -93,9 +97,10 @@ public class NORRIDEX_File
             currentReadIndex = 0;
         }
 
-        // The count returned by StreamReader.Read is not checked, so fileReadIndex advances by
-        // nRead even at end of stream, where the slot keeps whatever character was there before.
-        this.reader.Read(buffer, currentReadIndex, nRead);
+        // Slots left unread at end of stream are cleared to '\0'. fileReadIndex still advances
+        // by nRead there, so ConfirmEndOfFile is reached by reads past the end.
+        int nReadCount = this.reader.Read(buffer, currentReadIndex, nRead);
+        Array.Clear(buffer, currentReadIndex + nReadCount, nRead - nReadCount);
         currentReadIndex += nRead;
         fileReadIndex += nRead;
 
@@ -103,6 +108,8 @@ public class NORRIDEX_File
         // the two only line up for single-byte encodings; the clamp keeps ConfirmEndOfFile from
         // ever seeing an index past the length.
         NORRIDEX_GTL.ClampMaximum(ref fileReadIndex, this.GetFileLength());
+
+        return nReadCount;
     }
 
     private void Read_(ref char[] buffer,int nRead)
@@ -112,8 +119,8 @@ public class NORRIDEX_File
 
     private void SaveFileInfo()
     {
-        // Seeking the base stream does not clear StreamReader's internal buffer; ResetReader then
-        // seeks back to the start and zeroes fileReadIndex.
+        // ResetReader seeks back to the start, drops StreamReader's buffer and zeroes
+        // fileReadIndex.
         this.reader.BaseStream.Seek(0, SeekOrigin.End);
             
         this.ResetReader();
@@ -176,9 +183,10 @@ public class NORRIDEX_File
 
     public void ResetReader()
     {
-        // Only the underlying stream position and the counter are reset; text already buffered
-        // inside the StreamReader is still returned by the next Read.
+        // Text already buffered inside the StreamReader is dropped, so the next Read starts at
+        // the beginning.
         this.reader.BaseStream.Seek(0, SeekOrigin.Begin);
+        this.reader.DiscardBufferedData();
 
         this.fileReadIndex = 0;        
     }
@@ -189,6 +197,7 @@ public class NORRIDEX_File
         // reads in ConfirmEndOfFile.
         this.fileReadIndex = index;
         this.reader.BaseStream.Seek(index, SeekOrigin.Begin);
+        this.reader.DiscardBufferedData();
     }
 
     public long GetReadIndex()
@@ -239,9 +248,7 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
-
-            if (ConfirmEndOfFile())
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0)
                 break;
 
             string checkChar = buffer[currentReadIndex - 1].ToString();
@@ -266,8 +273,8 @@ public class NORRIDEX_File
     /// <summary>
     /// Reads one word: leading separators and digits are skipped, a lone bracket is returned as the
     /// token, otherwise characters are collected until a separator, digit or bracket ends the word.
-    /// The ending character is consumed and not part of the result. There is no end-of-file check,
-    /// so the loop relies on a terminator being present.
+    /// The ending character is consumed and not part of the result. The end of file ends the word,
+    /// and gives "" when no word is left.
     /// </summary>
     public string ReadString()
     {
@@ -278,7 +285,8 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0)
+                break;
 
             string checkChar = buffer[currentReadIndex - 1].ToString();
 
@@ -337,7 +345,8 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0)
+                break;
             string checkChar = buffer[currentReadIndex - 1].ToString();
 
             if (bReadFinish == false)
@@ -382,7 +391,8 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0)
+                break;
 
             string checkChar = buffer[currentReadIndex - 1].ToString();
 
@@ -421,8 +431,8 @@ public class NORRIDEX_File
 
     /// <summary>
     /// Scans forward until the whole searchString has been matched and leaves the reader just past
-    /// it. A mismatch after a partial match does not step back, so overlapping starts such as "aab"
-    /// inside "aaab" are missed. An empty searchString throws in Substring.
+    /// it. After a mismatch, matching goes on from the characters already taken, so "aab" is found
+    /// inside "aaab". An empty searchString throws in Substring.
     /// </summary>
     public bool SearchReadString(string searchString)
     {
@@ -449,6 +459,16 @@ public class NORRIDEX_File
                         bFind = true;
                     else
                     {
+                        // The longest tail of the characters taken after the first that starts
+                        // searchString is kept as matched.
+                        string takenString = searchString.Substring(1, i - 1) + checkChar;
+                        while (takenString != "" && searchString.StartsWith(takenString, StringComparison.Ordinal) == false)
+                            takenString = takenString.Substring(1);
+
+                        i = takenString.Length - 1;
+                        if (takenString != "")
+                            continue;
+
                         bFind = false;
                         break;
                     }
@@ -471,8 +491,8 @@ public class NORRIDEX_File
 
     /// <summary>
     /// Skips separators and brackets, then collects characters until one is not a digit or sign.
-    /// For example " 42," gives 42. Convert.ToInt16 limits the value to -32768..32767 and throws on
-    /// overflow or on a malformed string such as "4-2".
+    /// For example " 42," gives 42. Convert.ToInt32 throws on overflow or on a malformed string
+    /// such as "4-2". At end of file with no number left, 0 is returned.
     /// </summary>
     public Int32 ReadInteger()
     {
@@ -487,7 +507,8 @@ public class NORRIDEX_File
             // prevIndex is not used.
             long prevIndex = this.GetReadIndex();
 
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0 && bReadFinish == false)
+                break;
 
             string checkChar = buffer[currentReadIndex - 1].ToString();
 
@@ -508,7 +529,7 @@ public class NORRIDEX_File
                     Char.IsNumber(buffer[currentReadIndex - 1]) == false)
                 {
                     if (rtnString != "")
-                        rtnInteger = Convert.ToInt16(rtnString);
+                        rtnInteger = Convert.ToInt32(rtnString);
 
                     break;
                 }
@@ -535,7 +556,8 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0 && bReadFinish == false)
+                break;
 
             string checkChar = buffer[currentReadIndex - 1].ToString();
 
@@ -554,7 +576,7 @@ public class NORRIDEX_File
                     Char.IsNumber(buffer[currentReadIndex - 1]) == false)
                 {
                     if (rtnString != "")
-                        rtnInteger = Convert.ToInt16(rtnString);
+                        rtnInteger = Convert.ToInt32(rtnString);
 
                     break;
                 }
@@ -571,7 +593,8 @@ public class NORRIDEX_File
     /// <summary>
     /// Everything before the first digit is skipped except '-', which sets the sign wherever it
     /// appears. After that, digits and the first '.' are kept and extra dots are dropped. For
-    /// example "x -3.5;" gives -3.5.
+    /// example "x -3.5;" gives -3.5, in any culture. At end of file with no number left, 0 is
+    /// returned.
     /// </summary>
     public float ReadFloat()
     {
@@ -586,7 +609,8 @@ public class NORRIDEX_File
 
         while (true)
         {
-            this.Read(ref buffer, ref currentReadIndex, 1);
+            if (this.Read(ref buffer, ref currentReadIndex, 1) == 0 && bStart == false)
+                break;
 
             char character = buffer[currentReadIndex - 1];
 
@@ -621,7 +645,7 @@ public class NORRIDEX_File
                         }
 
                         if (rtnString != "")
-                            rtnFloat = (float)Convert.ToDouble(rtnString);
+                            rtnFloat = (float)Convert.ToDouble(rtnString, CultureInfo.InvariantCulture);
 
                         break;
                     }
@@ -698,11 +722,11 @@ public class NORRIDEX_File
     }
 
     /// <summary>
-    /// Compares searchString with itself, so the result does not depend on the file.
+    /// Reads the rest of the file and tells whether searchString is in it.
     /// </summary>
     public bool SearchString_(string searchString)
     {
-        if (searchString.IndexOf(searchString) != -1)
+        if (this.ReadAll().IndexOf(searchString) != -1)
             return true;
 
         return false;
@@ -1317,19 +1341,19 @@ public class NORRIDEX_File
 
     static public void WriteData(System.IO.Stream rawData, string savePath)
     {
-        FileStream file =
-            new FileStream(savePath, FileMode.Create, FileAccess.Write);
-
-        byte[] bytes = new byte[1024];
-        int length;
-
-        // Reads until Stream.Read returns 0, so the source stream is consumed from its current
-        // position and left at its end; it is not closed here.
-        while ((length = rawData.Read(bytes, 0, bytes.Length)) > 0)
+        using (FileStream file =
+            new FileStream(savePath, FileMode.Create, FileAccess.Write))
         {
-            file.Write(bytes, 0, length);
+            byte[] bytes = new byte[1024];
+            int length;
+
+            // Reads until Stream.Read returns 0, so the source stream is consumed from its current
+            // position and left at its end; it is not closed here.
+            while ((length = rawData.Read(bytes, 0, bytes.Length)) > 0)
+            {
+                file.Write(bytes, 0, length);
+            }
         }
-        file.Close();
     }
 
     static public void WriteDataEasy(byte[] rawData, string fileName)

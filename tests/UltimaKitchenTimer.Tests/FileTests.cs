@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -48,6 +50,33 @@ public class FileTests : TestBase
         Assert.True(reader.SearchReadString(";"));
         Assert.Equal("def", reader.ReadLine());
         reader.DestroyReader();
+
+        // Moving the reader rereads the file; a search restarts inside a failed partial match;
+        // a dotted number reads the same in any culture; the last character is read, and past
+        // it the token readers give nothing instead of waiting for one.
+        File.WriteAllText("tail.txt", "aaab 70000 2.5 [x]");
+        reader = new NORRIDEX_File();
+        Assert.True(reader.Load("tail.txt"));
+        Assert.Equal("aaab", reader.ReadString());
+        reader.ResetReader();
+        Assert.Equal("aaab", reader.ReadString());
+        reader.ResetReader();
+        Assert.True(reader.SearchReadString("aab"));
+        reader.SetReadIndex(11);
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try { Assert.Equal(2.5f, reader.ReadFloat()); }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
+        Assert.Equal("[", reader.ReadNextBrackets());
+        Assert.Equal("]", reader.ReadNextBrackets());
+        Assert.Equal(string.Empty, reader.ReadString());
+        Assert.Equal(0, reader.ReadInteger());
+        Assert.Equal(0f, reader.ReadFloat());
+        reader.SetReadIndex(5);
+        Assert.Equal(70000, reader.ReadInteger());
+        reader.DestroyReader();
+        Assert.True(reader.Load("tail.txt") && reader.SearchString_("70000"));
+        Assert.True(reader.Load("tail.txt") && !reader.SearchString_("none"));
     }
 
     [Fact]
@@ -137,6 +166,9 @@ public class FileTests : TestBase
         Assert.Equal(new[] { 123, 45 }, playlist.GetExtNumberArray());
         Assert.Equal(new[] { "最初の曲", "Second" }, playlist.GetExtTitleArray());
         Assert.Equal(new[] { "music/first.mp3", "music/second.ogg" }, playlist.GetExtFileNameArray());
+        string[] names = { "music/second.ogg", "music", "music/first.mp3" };
+        Array.Sort(names, NORRIDEX_Class.SortMasterClass.SortFileByFormat);
+        Assert.Equal(new[] { "music/first.mp3", "music/second.ogg", "music" }, names);
 
         File.WriteAllText("plain.m3u", "music/first.mp3\n");
         Assert.Empty(new NORRIDEX_Class.M3UFiler("plain.m3u").GetExtFileNameArray());

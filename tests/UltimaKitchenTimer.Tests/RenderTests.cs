@@ -82,6 +82,7 @@ public class RenderTests : TestBase
         NORRIDEX_Class.ClockBitmapRenderer clock = new NORRIDEX_Class.ClockBitmapRenderer(pictureBox);
         clock.Initialize();
         clock.InitializeOnlyPartsPicture(MakePartsSheet());
+        clock.InitializeOnlyBlindPicture(Filled(10, 10, Color.White));
 
         clock.RenderClock(Color.Transparent, 3, 0, 30);
 
@@ -98,5 +99,13 @@ public class RenderTests : TestBase
         foreach (Point dot in new[] { new Point(100, 10), new Point(190, 100), new Point(100, 190), new Point(10, 100), new Point(145, 22) })
             Assert.Equal(Color.Yellow.ToArgb(), Pixel(pictureBox, dot.X, dot.Y).ToArgb());
         Assert.Equal(0, Pixel(pictureBox, 122, 15).A);
+
+        // Initialized again after Invalidate, the clock draws without its blind, and the
+        // background fills the whole canvas whatever the size of the box.
+        clock.Invalidate();
+        clock.Initialize(Filled(10, 10, Color.Red), MakePartsSheet());
+        clock.ClippingOff();
+        clock.RenderClock(Color.Transparent, 3, 0, 30);
+        Assert.Equal(Color.Red.ToArgb(), Pixel(pictureBox, 150, 150).ToArgb());
     }
 }
