@@ -312,10 +312,10 @@ namespace UltimaKitchenTimer
         {
             // Disable Timer
             this.timerList.Clear();
-            // Only Timer instances found directly in Controls are disabled and recorded.
+            // Timers are components, not controls: the running ones are disabled and recorded.
             // MaybeSafeErrorCautionSectorEnd re-enables exactly that recorded set.
-            foreach( object tempControl in this.Controls ) {
-                if(tempControl is Timer) {
+            foreach( object tempControl in this.components.Components ) {
+                if(tempControl is Timer && (tempControl as Timer).Enabled) {
                     Timer timer = tempControl as Timer;
                     timer.Enabled = false;
                     this.timerList.Add(timer);

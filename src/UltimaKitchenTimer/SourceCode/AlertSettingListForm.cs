@@ -160,7 +160,8 @@ namespace UltimaKitchenTimer.SourceCode
         private void AlertListComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             List<AlertListInfo> alertFileList = GetCurrentSelectAlertInfoList();
-			if (alertFileList == null) { return; }
+			// A folder with no sound files shows an empty list.
+			if (alertFileList == null) { AlertListListBox.Items.Clear(); return; }
             InitializeListBox(alertFileList);
         }
 
