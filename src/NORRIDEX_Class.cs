@@ -1066,7 +1066,6 @@ public class NORRIDEX_Class
 		/// </summary>
 		private BitmapRenderer renderer;
 		private ClockTimePointInfo[] clockTimePointInfoArray;
-		private PictureBox targetPictureBox;
 		private float brightness;
 
 
@@ -1219,7 +1218,6 @@ public class NORRIDEX_Class
 			// size.
 			this.renderer = new BitmapRenderer( pictureBox, ClockBitmapRenderer.CLOCK_SIZE );
 			pictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
-			this.targetPictureBox = pictureBox;
 		}   // end of ClockBitmapRenderer
 
 
