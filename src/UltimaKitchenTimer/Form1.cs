@@ -63,7 +63,7 @@ namespace UltimaKitchenTimer
         private void AlermSettingButton_Click(object sender, EventArgs e)
         {
             NORRIDEX_File file = new NORRIDEX_File();
-            file.OpenFileDialogSetting("音楽ファイル(*.wav, *.mp3, *.ogg)|*.wav;*.mp3;*.ogg");
+            file.OpenFileDialogSetting(ConstantValue.STRING_ALERTSOUND_FILE_FILTER);
             file.ShowOpenFileDialog();
 
             if (file.ConfirmDialogOK()) {
@@ -104,7 +104,7 @@ namespace UltimaKitchenTimer
         private void ClockPictureSettingButton_Click(object sender, EventArgs e)
         {
             NORRIDEX_File file = new NORRIDEX_File();
-            file.OpenFileDialogSetting("画像ファイル(*.jpg, *.png)|*.jpg;*.png");
+            file.OpenFileDialogSetting(ConstantValue.STRING_CLOCKPICTURE_FILE_FILTER);
             file.ShowOpenFileDialog();
 
             if (file.ConfirmDialogOK()) {
@@ -282,7 +282,7 @@ namespace UltimaKitchenTimer
                 return null;
             }
 
-            return NORRIDEX_GTL.LoadImageFromResource(this, "DefaultContents/Clock", ConstantValue.TEMPLATE_DEFAULTCONTENTS_CLOCKTHEME[defaultContentsIndex]);
+            return NORRIDEX_GTL.LoadImageFromResource(this, ConstantValue.STRING_DEFAULTCONTENTS_CLOCK_DIRECTORY, ConstantValue.TEMPLATE_DEFAULTCONTENTS_CLOCKTHEME[defaultContentsIndex]);
         }
 
         private System.Drawing.Bitmap GetClockThemePicture(int themeContentsIndex)
@@ -364,11 +364,11 @@ namespace UltimaKitchenTimer
             NORRIDEX_File settingFile = new NORRIDEX_File();
             // Each setting is written as one "key = value" line in Shift_JIS. LoadSettingFile
             // reads it back token by token with the same encoding.
-            settingFile.Save("Setting/setting.ini", "Shift_JIS");
+            settingFile.Save(ConstantValue.STRING_SETTING_FILEPATH, "Shift_JIS");
 
             // WriteAll...
-            this.WriteSettingInfo(settingFile, "clockpicture", this.clockPictureFileName);
-            this.WriteSettingInfo(settingFile, "clocktheme", this.currentClockThemeIndex.ToString());
+            this.WriteSettingInfo(settingFile, ConstantValue.STRING_SETTINGFILE_CLOCKPICTURE_SECTOR, this.clockPictureFileName);
+            this.WriteSettingInfo(settingFile, ConstantValue.STRING_SETTINGFILE_CLOCKTHEME_SECTOR, this.currentClockThemeIndex.ToString());
 
             settingFile.DestroyWriter();
         }
@@ -382,7 +382,7 @@ namespace UltimaKitchenTimer
         private void LoadSettingFile()
         {
             NORRIDEX_File settingFile = new NORRIDEX_File();
-            if (false == settingFile.Load("Setting/setting.ini", "Shift_JIS")) {
+            if (false == settingFile.Load(ConstantValue.STRING_SETTING_FILEPATH, "Shift_JIS")) {
                 return;
             }
 
@@ -392,14 +392,14 @@ namespace UltimaKitchenTimer
             NORRIDEX_File.NORRIDEX_FileBufferReader settingReader = new NORRIDEX_File.NORRIDEX_FileBufferReader(settingString);
             string clockPicture = string.Empty;
             // If the file has no clocktheme entry, the last built-in template index is used.
-            int clockTheme = ((ConstantValue.TEMPLATE_DEFAULTCONTENTS_CLOCKTHEME.Length - 1));         
+            int clockTheme = ConstantValue.TEMPLATE_DEFAULTCONTENTS_CLOCKTHEME.Length - 1;         
             while (true) {
                 string sectorString = settingReader.ReadString();
                 if (NORRIDEX_GTL.ConfirmEmptyString(sectorString)) break;    // EOF...
 
                 switch (sectorString) {
-                    case "clockpicture": clockPicture = ReadSettingInfoToString(settingReader); break;
-                    case "clocktheme": clockTheme = ReadSettingInfoToInteger(settingReader); break;
+                    case ConstantValue.STRING_SETTINGFILE_CLOCKPICTURE_SECTOR: clockPicture = ReadSettingInfoToString(settingReader); break;
+                    case ConstantValue.STRING_SETTINGFILE_CLOCKTHEME_SECTOR: clockTheme = ReadSettingInfoToInteger(settingReader); break;
 
                     default: break;
                 }
@@ -471,7 +471,7 @@ namespace UltimaKitchenTimer
 
         private void TimerAlertOnceProcess()
         {
-            this.TimerSetButton.Text = "タイマー停止";
+            this.TimerSetButton.Text = ConstantValue.STRING_TEXT_TIMERSTOP;
         }
         private void TimerAlert()
         {
@@ -519,7 +519,7 @@ namespace UltimaKitchenTimer
 
                 TextSettingTimeTextBox(this.alertTime.ToShortTimeString());
 
-                this.TimerSetButton.Text = "タイマー中断";
+                this.TimerSetButton.Text = ConstantValue.STRING_TEXT_TIMEROUT;
                 this.bTimer = true;
             }
             catch(Exception) {
@@ -719,7 +719,7 @@ namespace UltimaKitchenTimer
         private void InitializeSystem()
         {
             // Directory生成
-            NORRIDEX_GTL.GenerateDirectory("Setting/");
+            NORRIDEX_GTL.GenerateDirectory(ConstantValue.STRING_SETTING_DIRECTORY);
         }
         
         private void InitializeClock()
@@ -738,7 +738,7 @@ namespace UltimaKitchenTimer
             LoadAllClockThemePicture(0);
             // The blind picture is handed to the renderer, and the field's bitmap is disposed
             // right after.
-            this.clockBlindPicture = NORRIDEX_GTL.LoadImageFromResource(this, "DefaultContents/Clock", "ClockPictureBlind.png");
+            this.clockBlindPicture = NORRIDEX_GTL.LoadImageFromResource(this, ConstantValue.STRING_DEFAULTCONTENTS_CLOCK_DIRECTORY, ConstantValue.STRING_DEFAULTCONTENTS_CLOCKPICTUREBLIND_FILE);
             this.clock.InitializeOnlyBlindPicture(this.clockBlindPicture);
             NORRIDEX_GTL.CommonDisposeObject(this.clockBlindPicture);
 
@@ -767,7 +767,7 @@ namespace UltimaKitchenTimer
             NORRIDEX_GTL.InitializeListBox(ClockThemeListBox, ConstantValue.TEMPLATE_CLOCKTHEME_NAMES);
 
             // Themeに所属するファイル名を取得する。
-            string[] themeFileNameArray = NORRIDEX_GTL.GetAllFileNameFromOnlyDirectoryPath("Theme/");
+            string[] themeFileNameArray = NORRIDEX_GTL.GetAllFileNameFromOnlyDirectoryPath(ConstantValue.STRING_THEME_CLOCK_DIRECTORY);
             if (null == themeFileNameArray) {
                 return;
             }
