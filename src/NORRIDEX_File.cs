@@ -220,20 +220,12 @@ public class NORRIDEX_File
 
     public string ReadAll()
     {
-        string rtnString;
-
-        rtnString = this.reader.ReadToEnd();
-
-        return rtnString;
+        return this.reader.ReadToEnd();
     }
 
     public string ReadLine()
     {
-        string rtnString;
-
-        rtnString = this.reader.ReadLine();
-
-        return rtnString;
+        return this.reader.ReadLine();
     }
 
     /// <summary>
@@ -504,9 +496,6 @@ public class NORRIDEX_File
 
         while (true)
         {
-            // prevIndex is not used.
-            long prevIndex = this.GetReadIndex();
-
             if (this.Read(ref buffer, ref currentReadIndex, 1) == 0 && bReadFinish == false)
                 break;
 
@@ -544,7 +533,7 @@ public class NORRIDEX_File
     }
 
     /// <summary>
-    /// Same parsing as ReadInteger, without the unused prevIndex.
+    /// Same parsing as ReadInteger.
     /// </summary>
     public Int32 ReadInteger2()
     {
@@ -916,7 +905,7 @@ public class NORRIDEX_File
                 if (this.ConfirmEndOfBuffer()) break;
 
                 string checkChar = this.GetCurrentReadCharacterString();
-                char checkCahracter = this.GetCurrentReadCharacter();
+                char checkCharacter = this.GetCurrentReadCharacter();
 
                 if (NORRIDEX_GTL.ConfirmEscapeSequence(checkChar))
                 {
@@ -927,7 +916,7 @@ public class NORRIDEX_File
                     continue;
                 }
 
-                if (Char.IsSeparator(checkCahracter) || checkCahracter == ',')
+                if (Char.IsSeparator(checkCharacter) || checkCharacter == ',')
                 {
                     if (bReadFinish == true)
                         break;
@@ -946,7 +935,7 @@ public class NORRIDEX_File
 
                 if (bReadFinish == true)
                 {
-                    if ((checkCahracter == '\n') || NORRIDEX_GTL.ConfirmBrackets(checkChar))
+                    if ((checkCharacter == '\n') || NORRIDEX_GTL.ConfirmBrackets(checkChar))
                     {
                         break;
                     }
@@ -976,7 +965,6 @@ public class NORRIDEX_File
                     break;
 
                 string checkString = this.GetCurrentReadCharacterString();
-                char checkChar = this.GetCurrentReadCharacter();
                 
                 // The terminator is not consumed; the cursor stays on it, so a following call with
                 // the same terminator returns "".
@@ -1223,14 +1211,12 @@ public class NORRIDEX_File
 
         private byte[] ReadFromCurrentPosition(int length, bool bReverse)
         {
-            int tmp_position = this.position;
-
-            int firstByteIndex = tmp_position;
+            int firstByteIndex = this.position;
             // CutBytes receives inclusive first and last indices, so length 4 at position 10
             // covers bytes 10..13.
-            int secondByteiIndex = tmp_position + (length - 1);
+            int secondByteIndex = firstByteIndex + (length - 1);
 
-            byte[] bufferBytes = NORRIDEX_GTL.CutBytes(data, firstByteIndex, secondByteiIndex);
+            byte[] bufferBytes = NORRIDEX_GTL.CutBytes(data, firstByteIndex, secondByteIndex);
             if (bReverse)
                 Array.Reverse(bufferBytes);
 
@@ -1393,7 +1379,7 @@ public class NORRIDEX_File
         {
             return System.BitConverter.ToInt16(rawData, 0);
         }
-        catch (System.Exception exception)
+        catch (System.Exception)
         {
             return 0;
         }
@@ -1405,7 +1391,7 @@ public class NORRIDEX_File
         {
             return System.BitConverter.ToInt32(rawData, 0);
         }
-        catch (System.Exception exception)
+        catch (System.Exception)
         {
             return 0;
         }
@@ -1417,7 +1403,7 @@ public class NORRIDEX_File
         {
             return System.BitConverter.ToInt64(rawData, 0);
         }
-        catch (System.Exception exception)
+        catch (System.Exception)
         {
             return 0;
         }
