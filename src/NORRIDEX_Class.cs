@@ -1274,7 +1274,7 @@ public class NORRIDEX_Class
 
 				// Fraction of a full turn, from 0 up to 59/60. It never reaches 1, so the last dot
 				// does not overlap the first.
-				float value = ( float )i / ( float )this.clockTimePointInfoArray.Length;
+				float value = ( float )i / this.clockTimePointInfoArray.Length;
 
 				// The position angle runs counter to the lerp, 0 down to -360, plus the 180 bias.
 				// For i=15, value is 0.25 and the angle is -90+180=90 degrees, which gives sin=1
@@ -1423,7 +1423,7 @@ public class NORRIDEX_Class
 			System.Drawing.Point centerPoint = this.renderer.GetTargetCenterPosition();
 			// The blind image is drawn over the background at the centre, using brightness as its
 			// alpha. brightness starts at 0 until SettingBrightness is called.
-			this.renderer.RegistRender( ClockBitmapRenderer.KEY_BLIND_PICTURE, ( float )centerPoint.X, ( float )centerPoint.Y,
+			this.renderer.RegistRender( ClockBitmapRenderer.KEY_BLIND_PICTURE, centerPoint.X, centerPoint.Y,
 				1.0f, 0.0f, this.brightness, 1.0f, 1.0f, 1.0f );
 		}   // end of RenderBackPicture
 
@@ -1485,7 +1485,7 @@ public class NORRIDEX_Class
 		{
 			// Maps a value onto 0 to 359 degrees, not 0 to 360. For example, 30 of 60 gives 179.5,
 			// which rounds to 180. The end value then falls one degree short of a full turn.
-			float timeValue = ( float )eitherTime / ( float )maxTime;
+			float timeValue = ( float )eitherTime / maxTime;
 
 			float angle = NORRIDEX_GTL.Lerp( 0, 359, timeValue );
 			angle = ( float )Math.Round( angle );
@@ -1503,11 +1503,11 @@ public class NORRIDEX_Class
 		{
 			// Each hand is placed by interpolating between its current and next positions using a
 			// finer unit, so it creeps forward between whole steps.
-			float nextTimeValue = ( float )eitherNextTime / ( float )maxTime;
-			float timeValue = ( float )eitherTime / ( float )maxTime;
+			float nextTimeValue = ( float )eitherNextTime / maxTime;
+			float timeValue = ( float )eitherTime / maxTime;
 
 			// For the hour hand, the finer unit is minutes over 60. At 3:30 the fraction is 0.5.
-			float nextPrecisionTimeValue = ( float )nextPrecisionTime / ( float )nextPrecisionMaxTime;
+			float nextPrecisionTimeValue = ( float )nextPrecisionTime / nextPrecisionMaxTime;
 				// The result lies between eitherTime/maxTime and eitherNextTime/maxTime. It is
 				// then scaled to degrees in the same way as the single-step overload.
 				float lerpTimeValue = NORRIDEX_GTL.Lerp( timeValue, nextTimeValue, nextPrecisionTimeValue );

@@ -295,7 +295,7 @@ class NORRIDEX_NAudioLibrary
 
 			// The 0 to 100 scale maps to the channel's 0.0 to 1.0 volume, so 50 becomes 0.5.
 			// Out-of-range values are passed on unchanged.
-			this.waveChannel.Volume = ((float)volume / (float)DEFAULT_VOLUME);
+			this.waveChannel.Volume = (float)volume / DEFAULT_VOLUME;
 		}
 		public int GetVolume()
 		{
@@ -304,7 +304,7 @@ class NORRIDEX_NAudioLibrary
 				return DEFAULT_VOLUME;
 			}
 			// Rounded, so every value from 0 to 100 comes back as set.
-			return (int)Math.Round(this.waveChannel.Volume * (float)DEFAULT_VOLUME);
+			return (int)Math.Round(this.waveChannel.Volume * DEFAULT_VOLUME);
 		}
 
 		//ここから再生位置のセット・取得・取得後の計算等
@@ -341,7 +341,7 @@ class NORRIDEX_NAudioLibrary
 			}
 
 			//終了判定をしてから行う・これが一番良さそうだ
-			bool result = this.ConfirmEndMusic();
+			this.ConfirmEndMusic();
 
 			return this.waveStream.CurrentTime;
 		}
@@ -355,12 +355,10 @@ class NORRIDEX_NAudioLibrary
 			}
 
 			//終了判定をしてから行う・これが一番良さそうだ
-			bool result = this.ConfirmEndMusic();
+			this.ConfirmEndMusic();
 
 			//最終位置を取得
-			TimeSpan ts = this.waveStream.TotalTime;
-
-			return ts;
+			return this.waveStream.TotalTime;
 		}
 
 		//割合で移動させる //0.00f～1.00f

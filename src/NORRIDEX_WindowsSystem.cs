@@ -68,7 +68,7 @@ public class NORRIDEX_WindowsSystem
 		if (sbClassName.Length > 0)
 		{
 			//クラス名が無い場合はIsWindowVisibleしない
-			Int32 iVisible = IsWindowVisible(hwnd);
+			IsWindowVisible(hwnd);
 		}
 
 		return true;

@@ -413,7 +413,7 @@ namespace UltimaKitchenTimer
         private string ReadSettingInfoToString(NORRIDEX_File.NORRIDEX_FileBufferReader reader)
         {
             // This skips the "=" token that WriteSettingInfo puts between key and value.
-            string whiteSpace = reader.ReadString();
+            reader.ReadString();
             reader.BackupCurrentReadIndex();
 
             string info = reader.ReadString();
@@ -430,7 +430,7 @@ namespace UltimaKitchenTimer
         private int ReadSettingInfoToInteger(NORRIDEX_File.NORRIDEX_FileBufferReader reader)
         {
             // This skips the "=" token before reading the number.
-            string whiteSpace = reader.ReadString();
+            reader.ReadString();
             return reader.ReadInteger();
         }
 
