@@ -1137,7 +1137,7 @@ public class NORRIDEX_Class
 		/// </summary>
 		private const int CLOCKPARTS_TIMEDOT_COMMON_CUT_WIDTH = 16 * 1;
 		private const int CLOCKPARTS_TIMEDOT_COMMON_CUT_HEIGHT = 16 * 1;
-		private const int CLOCKPARTS_TIMEDOT_SMaLL_CUTX = 16 * 0;
+		private const int CLOCKPARTS_TIMEDOT_SMALL_CUTX = 16 * 0;
 		private const int CLOCKPARTS_TIMEDOT_MEDIUM_CUTX = 16 * 1;
 		private const int CLOCKPARTS_TIMEDOT_LARGE_CUTX = 16 * 2;
 		#endregion

@@ -131,9 +131,9 @@ public class NORRIDEX_File
         this.writer = new StreamWriter(fileName);
     }
 
-    public void Save(string fileName,string clsenEncodingDefine)
+    public void Save(string fileName,string encodingName)
     {
-        this.writer = new StreamWriter(fileName, false, Encoding.GetEncoding(clsenEncodingDefine));
+        this.writer = new StreamWriter(fileName, false, Encoding.GetEncoding(encodingName));
     }
 
     public bool Load(string fileName)
@@ -151,11 +151,11 @@ public class NORRIDEX_File
         }
     }
 
-    public bool Load(string fileName,string clsenEncodingDefine)
+    public bool Load(string fileName,string encodingName)
     {
         try
         {
-            this.reader = new StreamReader(fileName, Encoding.GetEncoding(clsenEncodingDefine));
+            this.reader = new StreamReader(fileName, Encoding.GetEncoding(encodingName));
             
          
             return true;    

@@ -27,7 +27,7 @@ namespace UltimaKitchenTimer
 		public const int CLOCKPARTS_TIMEDOT_COMMON_CUT_Y = 80;
 		public const int CLOCKPARTS_TIMEDOT_COMMON_CUT_WIDTH = 16;
 		public const int CLOCKPARTS_TIMEDOT_COMMON_CUT_HEIGHT = 16;
-		public const int CLOCKPARTS_TIMEDOT_SMaLL_CUTX = 0;
+		public const int CLOCKPARTS_TIMEDOT_SMALL_CUTX = 0;
 		public const int CLOCKPARTS_TIMEDOT_MEDIUM_CUTX = 16;
 		public const int CLOCKPARTS_TIMEDOT_LARGE_CUTX = 32; 
 		#endregion

@@ -314,9 +314,9 @@ namespace UltimaKitchenTimer
             this.timerList.Clear();
             // Timers are components, not controls: the running ones are disabled and recorded.
             // MaybeSafeErrorCautionSectorEnd re-enables exactly that recorded set.
-            foreach( object tempControl in this.components.Components ) {
-                if(tempControl is Timer && (tempControl as Timer).Enabled) {
-                    Timer timer = tempControl as Timer;
+            foreach( object component in this.components.Components ) {
+                if(component is Timer && (component as Timer).Enabled) {
+                    Timer timer = component as Timer;
                     timer.Enabled = false;
                     this.timerList.Add(timer);
                 }

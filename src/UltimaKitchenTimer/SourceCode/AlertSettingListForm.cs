@@ -49,8 +49,8 @@ namespace UltimaKitchenTimer.SourceCode
 
 			string[] wavFileList = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".wav");
 			string[] mp3FileList = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".mp3");
-			string[] ogFileList  = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".ogg");
-			string[] allFileList = NORRIDEX_GTL.ConnectArray<string>(new string[][] { wavFileList, mp3FileList, ogFileList  });
+			string[] oggFileList = NORRIDEX_GTL.GetAllFileNameFromDirectoryPath(ConstantValue.STRING_ALERT_DIRECTORY, ".ogg");
+			string[] allFileList = NORRIDEX_GTL.ConnectArray<string>(new string[][] { wavFileList, mp3FileList, oggFileList });
 			// Clearing first lets Initialize be called again without duplicating entries.
 			alertInfoListDictionary.Clear();
 
