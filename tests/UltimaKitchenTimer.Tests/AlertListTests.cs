@@ -6,7 +6,7 @@ using UltimaKitchenTimer.SourceCode;
 using Xunit;
 
 /// <summary>
-/// Job 5: the alert list window, opened from the main window's "..." button.
+/// The alert list window, opened from the main window's "..." button.
 /// </summary>
 public class AlertListTests : TestBase
 {

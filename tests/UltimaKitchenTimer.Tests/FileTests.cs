@@ -7,7 +7,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// Jobs 13, 14, 15 and 19: NORRIDEX_File text and data, M3UFiler, SafeRelinquish.
+/// NORRIDEX_File text and data, M3UFiler, SafeRelinquish.
 /// </summary>
 public class FileTests : TestBase
 {

@@ -8,7 +8,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// Job 16: FTP against Debian's pyftpdlib serving this test's folder on 127.0.0.1.
+/// FTP against Debian's pyftpdlib serving this test's folder on 127.0.0.1.
 /// </summary>
 public class FtpTests : TestBase
 {

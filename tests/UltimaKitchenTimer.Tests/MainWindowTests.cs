@@ -10,7 +10,7 @@ using UltimaKitchenTimer;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 4 and 6 to 12: the main window, driven through its own controls and handlers.
+/// The main window, driven through its own controls and handlers.
 /// </summary>
 public class MainWindowTests : TestBase
 {

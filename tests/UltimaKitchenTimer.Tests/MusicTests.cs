@@ -8,7 +8,7 @@ using Music = NORRIDEX_NAudioLibrary.Music;
 namespace UltimaKitchenTimer.Tests
 {
     /// <summary>
-    /// Job 18: Music over NAudio and the stand-in sound device.
+    /// Music over NAudio and the stand-in sound device.
     /// </summary>
     public class MusicTests : TestBase
     {

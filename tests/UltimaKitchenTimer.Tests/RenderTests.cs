@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// Job 17: BitmapRenderer draws registered images and text; ClockBitmapRenderer draws a clock from
+/// BitmapRenderer draws registered images and text; ClockBitmapRenderer draws a clock from
 /// its parts sheet.
 /// </summary>
 public class RenderTests : TestBase
